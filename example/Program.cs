@@ -49,8 +49,9 @@ public class Scene {
 				MonoBehaviour.Frame(1 / 60f);
 		}else{
 			// As a button's OnClick calls it.
-			Component target = typeof(MainController).GetMethod(w[0]) != null ? main : policy;
-			MethodInfo m = target.GetType().GetMethod(w[0]);
+			MethodInfo m = typeof(MainController).GetMethod(w[0]);
+			Component target = m != null ? main : policy;
+			m ??= typeof(PrivacyPolicy).GetMethod(w[0]);
 			m.Invoke(target, m.GetParameters().Select((p, i) => Convert.ChangeType(w[i + 1], p.ParameterType)).ToArray());
 		}
 	}
