@@ -6,11 +6,11 @@ using Xunit;
 // The tests share static state: PlayerPrefs, the console, the ad client.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests : IDisposable {
+public class ScannerTests : IDisposable {
 	StringWriter output = new();
 	Scene scene;
 
-	public JobTests(){
+	public ScannerTests(){
 		File.Delete("PlayerPrefs.txt");
 		Console.SetOut(output);
 		Start("FrontCam", "BackCam");
